@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class findcoins : MonoBehaviour {
+
+	public Transform coins;
+	// Use this for initialization
+	void Start () {
+	
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	coins = GameObject.Find("coin(Clone)").transform;
+	transform.LookAt (coins);
+	}
+}
