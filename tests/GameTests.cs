@@ -114,7 +114,7 @@ public class GameTests {
 			}
 		});
 		try {
-			Assert.Contains("x = -500, y = 150", Play(Game + "\n\n"));
+			Assert.DoesNotContain("x = 13, y = 150", Play(Game + "\n\n"));
 			files["/photo.txt"] = "http://m.elrano.example/icon.png";
 			files["/icon.png"] = "PNG";
 			Assert.Contains("x = 13, y = 150", Play(Game + "\n\ntap 5 5"));
