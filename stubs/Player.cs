@@ -80,7 +80,7 @@ public static class Player {
 		foreach (var a in colliders)
 			foreach (var b in colliders)
 				if (a != b && (a.transform.position - b.transform.position).magnitude <= 1)
-					foreach (var script in a.gameObject.components.OfType<MonoBehaviour>())
+					foreach (var script in a.gameObject.components.OfType<MonoBehaviour>().Where(s => s.enabled))
 						Call(script, "OnTriggerEnter", b);
 
 		GUI.screen = GameObject.all.Where(InPlay).Select(g => g.guiText?.text).Where(t => t != null).ToList();
