@@ -12,7 +12,8 @@ public class findcoins : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-	coins = GameObject.Find("coin(Clone)").transform;
+	coins = GameObject.Find("coin(Clone)")?.transform;
+	if (coins != null)
 	transform.LookAt (coins);
 	}
 }
