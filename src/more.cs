@@ -36,7 +36,7 @@ public Texture2D moreicon;
 	
 	void OnGUI()
 	{
-		if (GUI.Button (new Rect(10, 220, 200, 200), image, mainStyle))
+		if (GUI.Button (new Rect(10, 220, 200, 200), image, mainStyle) && !string.IsNullOrEmpty(gameurl))
 		{
 			Application.OpenURL(gameurl);
 		}
