@@ -91,11 +91,11 @@ public class gamemanager : MonoBehaviour {
 		
 	}
 	
-	void OnTriggerEnter(Collider para)
+	void OnTriggerEnter(Collider other)
 	{
-		if (para.gameObject.name == "coin(Clone)")
+		if (other.gameObject.name == "coin(Clone)")
 		{
-			Destroy(para.gameObject);
+			Destroy(other.gameObject);
 			spawning = true;
 			score = score + 10;
 			PlayerPrefs.SetInt("para", score);
